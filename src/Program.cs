@@ -1,0 +1,58 @@
+using System;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+
+namespace MedicDotNet
+{
+    static class Program
+    {
+        [STAThread]
+        static void Main()
+        {
+            // Must be hooked before any form is created, so that dependencies can be resolved from
+            // the config folder.
+            AppDomain.CurrentDomain.AssemblyResolve += LoadFromDllFolder;
+            Application.EnableVisualStyles();
+            Application.SetCompatibleTextRenderingDefault(false);
+
+            // The saved name marks a completed registration; with one, the login step is skipped.
+            if(string.IsNullOrEmpty(Properties.Settings.Default.UserName))
+            {
+                Application.Run(new Login());
+            }
+            else
+            {
+                Application.Run(new MedicWebViewForm());
+            }
+            
+        }
+
+
+        static Assembly LoadFromDllFolder(object sender, ResolveEventArgs args)
+        {
+            string configPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "config");
+            // Only the simple name is used, so version and public key token of the request are
+            // ignored.
+            string assemblyPath = Path.Combine(configPath, new AssemblyName(args.Name).Name + ".dll");
+            string pdbPath = Path.Combine(configPath, new AssemblyName(args.Name).Name + ".pdb");
+
+            if (File.Exists(assemblyPath))
+            {
+                byte[] assemblyData = File.ReadAllBytes(assemblyPath);
+                // pdb 파일이 존재하면 로드
+                byte[] pdbData = null;
+                if (File.Exists(pdbPath))
+                {
+                    pdbData = File.ReadAllBytes(pdbPath);
+                }
+
+                // 어셈블리와 PDB를 로드
+                return Assembly.Load(assemblyData, pdbData);
+            }
+
+            // Returning null lets the runtime report the usual load failure.
+            return null;
+        }
+    }
+}
