@@ -17,7 +17,7 @@ namespace MedicDotNet
         /// <summary>
         /// Entry address of the hosted web application, the same one MedicWebViewForm opens.
         /// </summary>
-        private const string mainUrl = "https://portal.example/";
+        private readonly string mainUrl = Properties.Settings.Default.MainUrl;
         /// <summary>
         /// Set once a submission starts so repeated Enter presses or clicks send only one
         /// registration request.
@@ -98,7 +98,7 @@ namespace MedicDotNet
                 {
                     using (var client = new HttpClient())
                     {
-                        var response = await client.PostAsync("https://portal.example/request/insert_user_info.php", content);
+                        var response = await client.PostAsync(mainUrl + "request/insert_user_info.php", content);
                         response.EnsureSuccessStatusCode();
 
                         var resBody = await response.Content.ReadAsStringAsync();

@@ -15,7 +15,7 @@ namespace MedicDotNet
     public partial class MedicWebViewForm : Form
     {
         private WebView2 webView;
-        private const string mainUrl = "https://portal.example/";
+        private readonly string mainUrl = Properties.Settings.Default.MainUrl;
 
         public MedicWebViewForm()
         {

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Reflection;
+using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 
 namespace MedicDotNet
@@ -19,13 +20,26 @@ namespace MedicDotNet
             // The saved name marks a completed registration; with one, the login step is skipped.
             if(string.IsNullOrEmpty(Properties.Settings.Default.UserName))
             {
-                Application.Run(new Login());
+                RunLogin();
             }
             else
             {
-                Application.Run(new MedicWebViewForm());
+                RunMedicWebView();
             }
-            
+        }
+
+        // Mono loads the field types of a form when it compiles a method that creates the form, so
+        // each form is created in a method of its own, compiled only when its branch runs.
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        static void RunLogin()
+        {
+            Application.Run(new Login());
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        static void RunMedicWebView()
+        {
+            Application.Run(new MedicWebViewForm());
         }
 
 

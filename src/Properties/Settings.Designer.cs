@@ -29,5 +29,16 @@ namespace MedicDotNet.Properties
                 this["UserName"] = value;
             }
         }
+
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("https://portal.example/")]
+        public string MainUrl
+        {
+            get
+            {
+                return ((string)(this["MainUrl"]));
+            }
+        }
     }
 }
