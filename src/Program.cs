@@ -28,7 +28,8 @@ namespace MedicDotNet
             }
         }
 
-        // Mono loads the field types of a form when it compiles a method that creates the form, so
+        // Mono loads the field types of a form when it compiles or inlines a method that creates the
+        // form: Login's WPF types are missing there, and WebView2 is found only through the hook. So
         // each form is created in a method of its own, compiled only when its branch runs.
         [MethodImpl(MethodImplOptions.NoInlining)]
         static void RunLogin()

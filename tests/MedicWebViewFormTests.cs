@@ -87,8 +87,8 @@ namespace MedicDotNet.Tests
             string errorHtml = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "assets", "error.html");
             using (MedicWebViewForm form = ShowBrowser(FreeUrl()))
             {
-                WebView2 webView = null;
-                PumpUntil(() => (webView = form.Controls.OfType<WebView2>().SingleOrDefault()) != null && webView.Source.IsFile);
+                WebView2 webView = form.Controls.OfType<WebView2>().Single();
+                PumpUntil(() => webView.Source.IsFile);
                 Assert.Equal(errorHtml, webView.Source.LocalPath);
             }
 
