@@ -79,8 +79,13 @@ namespace MedicDotNet
             string computerName = System.Environment.MachineName;
             // WMI lookups run synchronously on the UI thread; a missing value becomes an empty
             // string rather than null.
-            string productName = new ManagementObjectSearcher("SELECT Caption FROM Win32_OperatingSystem").Get().Cast<ManagementObject>().FirstOrDefault()?["Caption"]?.ToString() ?? "";
-            string deviceId = new ManagementObjectSearcher("SELECT ProcessorId FROM Win32_Processor").Get().Cast<ManagementObject>().FirstOrDefault()?["ProcessorId"]?.ToString() ?? "";
+            string productName, deviceId;
+            using (var searcher = new ManagementObjectSearcher("SELECT Caption FROM Win32_OperatingSystem"))
+            using (var results = searcher.Get())
+                productName = results.Cast<ManagementObject>().FirstOrDefault()?["Caption"]?.ToString() ?? "";
+            using (var searcher = new ManagementObjectSearcher("SELECT ProcessorId FROM Win32_Processor"))
+            using (var results = searcher.Get())
+                deviceId = results.Cast<ManagementObject>().FirstOrDefault()?["ProcessorId"]?.ToString() ?? "";
 
             var content = new FormUrlEncodedContent(new Dictionary<string, string>(){
                     { "userName", userName },

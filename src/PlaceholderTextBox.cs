@@ -92,6 +92,12 @@ namespace MedicDotNet
             {
                 SetPlaceholder();
             }
+            // Text that code sets over the placeholder is real text.
+            else if (isPlaceholderActive && this.Text != placeholderText)
+            {
+                isPlaceholderActive = false;
+                this.ForeColor = SystemColors.WindowText;
+            }
         }
 
         protected override void OnResize(EventArgs e)

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Concurrent;
 using System.IO;
 using System.Reflection;
 using System.Runtime.CompilerServices;
@@ -44,6 +45,9 @@ namespace MedicDotNet
         }
 
 
+        // Each assembly loaded from the config folder, so that later requests get the same one.
+        private static readonly ConcurrentDictionary<string, Assembly> loadedAssemblies = new ConcurrentDictionary<string, Assembly>();
+
         static Assembly LoadFromDllFolder(object sender, ResolveEventArgs args)
         {
             string configPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "config");
@@ -51,6 +55,11 @@ namespace MedicDotNet
             // ignored.
             string assemblyPath = Path.Combine(configPath, new AssemblyName(args.Name).Name + ".dll");
             string pdbPath = Path.Combine(configPath, new AssemblyName(args.Name).Name + ".pdb");
+
+            if (loadedAssemblies.TryGetValue(assemblyPath, out Assembly loaded))
+            {
+                return loaded;
+            }
 
             if (File.Exists(assemblyPath))
             {
@@ -63,7 +72,7 @@ namespace MedicDotNet
                 }
 
                 // 어셈블리와 PDB를 로드
-                return Assembly.Load(assemblyData, pdbData);
+                return loadedAssemblies.GetOrAdd(assemblyPath, Assembly.Load(assemblyData, pdbData));
             }
 
             // Returning null lets the runtime report the usual load failure.

@@ -34,6 +34,15 @@ namespace MedicDotNet.Tests
                 Application.DoEvents();
                 Assert.False(box.IsPlaceholderActive);
                 Assert.Equal("서울병원", box.Text);
+
+                // Text set by code over the placeholder is real text and stays on focus.
+                box.Text = "";
+                box.Text = "부산병원";
+                box.Focus();
+                Application.DoEvents();
+                Assert.False(box.IsPlaceholderActive);
+                Assert.Equal("부산병원", box.Text);
+                Assert.Equal(SystemColors.WindowText, box.ForeColor);
             }
         }
 

@@ -51,6 +51,8 @@ namespace MedicDotNet.Tests
             Assembly loaded = LoadFromDllFolder("Newtonsoft.Json, Version=1.2.3.4, Culture=neutral, PublicKeyToken=null");
 
             Assert.Equal("Newtonsoft.Json", loaded.GetName().Name);
+            // A second request, as from another referencing assembly, gets the same assembly.
+            Assert.Same(loaded, LoadFromDllFolder("Newtonsoft.Json, Version=13.0.0.0, Culture=neutral, PublicKeyToken=30ad4fe6b2a6aeed"));
             Assert.Null(LoadFromDllFolder("Not.In.Config, Version=1.0.0.0"));
         }
     }
