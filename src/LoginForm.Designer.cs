@@ -119,7 +119,6 @@ namespace MedicDotNet
             this.Name = "Login";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "Medic";
-            this.KeyPreview = true;
             this.Load += new System.EventHandler(this.Login_Load);
 
             this.KeyDown += Login_KeyDown;

@@ -2,10 +2,6 @@ using System;
 using System.Collections.Generic;
 using Microsoft.Web.WebView2.Core;
 using Microsoft.Web.WebView2.WinForms;
-
-
-using System;
-using System.Collections.Generic;
 using System.IO;
 using System.Windows.Forms;
 
