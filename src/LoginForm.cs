@@ -22,7 +22,7 @@ namespace MedicDotNet
         /// Set once a submission starts so repeated Enter presses or clicks send only one
         /// registration request.
         /// </summary>
-        private bool _onLoad = false;
+        private bool _isSubmitting = false;
 
         public Login()
         {
@@ -58,11 +58,11 @@ namespace MedicDotNet
         private void confirmButton_Click(object sender, EventArgs e)
         {
             // 데이터
-            if (_onLoad)
+            if (_isSubmitting)
                 return;
             UTextBox textBox = wpfUTextBoxHost.Child as UTextBox;
-            // An empty name shows the error label and leaves _onLoad false, so the user can try
-            // again.
+            // An empty name shows the error label and leaves _isSubmitting false, so the user can
+            // try again.
             if (string.IsNullOrEmpty(textBox.Text))
             {
                 errorLabel.Text = "※ 정확한 병원 명칭을 입력해 주세요";
@@ -72,7 +72,7 @@ namespace MedicDotNet
 
             // The flag is never reset, because the form is hidden for good once the request
             // finishes.
-            _onLoad = true;
+            _isSubmitting = true;
             string userName = textBox.Text;
             // Local time, formatted for example as "2024-03-05 14:07:09".
             string regTime = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");

@@ -22,7 +22,7 @@ namespace MedicDotNet
         /// This is async void, so an exception thrown while creating the environment is not caught
         /// by the caller.
         /// </summary>
-        private async void InitalizeWebView()
+        private async void InitializeWebView()
         {
             // When called again, the previous control is removed and disposed so only one browser
             // fills the form.
@@ -91,7 +91,7 @@ namespace MedicDotNet
         private void MedicWebViewForm_Load(object sender, EventArgs e)
         {
 
-            InitalizeWebView();
+            InitializeWebView();
         }
     }
 }
