@@ -22,7 +22,7 @@ namespace MedicDotNet
         }
 
         /// <summary>
-        /// Neither this method nor PerformClick is called anywhere in the shown code.
+        /// Neither this method nor PerformClick is called anywhere in this project.
         /// </summary>
         protected virtual void OnConfirmButtonClick()
         {
